@@ -112,8 +112,9 @@ namespace VELLAVO.Class
                     ToolStripMenuItem toolmenu = new ToolStripMenuItem(text);
                     toolmenu.Tag = id.ToString();
                     // The callback is the delegate as it stands now; the item gets no click
-                    // handler when it is null.
+                    // handler of its own when it is null; MenuClicked still raises OnClick.
                     if (callback != null) toolmenu.Click += callback;
+                    toolmenu.Click += MenuClicked;
 
                     cms.Add(toolmenu);
                     return toolmenu;
@@ -123,8 +124,7 @@ namespace VELLAVO.Class
 
         #region private function
         /// <summary>
-        /// Nothing attaches this handler, so OnClick is raised only when MenuClicked is wired to an
-        /// item.
+        /// AddContextMenu attaches this handler to every item, so OnClick is raised by any click.
         /// </summary>
         private void MenuClicked(object sender, EventArgs e)
         {

@@ -6,7 +6,7 @@ using System.IO;
 // Zip压缩类
 using ICSharpCode.SharpZipLib.Zip;
 // Crc32校验类
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace VELLAVO.Class.SharpZipLib
 {
