@@ -26,7 +26,6 @@ namespace LabelEditor.Tests
             Assert.Equal("没有此功能", errors.IndexOf(12));
             Assert.Equal("", errors.IndexOf(999));
             Assert.Equal("是", new SystemStringDefines().IndexOf("Yes", "ControlBar"));
-            Assert.Same(Pub.systemstringdefine1, Pub.systemstringdefine1);
         }
 
         [Fact]
