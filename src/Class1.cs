@@ -595,8 +595,10 @@ namespace VELLAVO.Class
             EditorItems newitems = new EditorItems();
             // Stores a copy, so later edits to items do not change the snapshot.
             newitems.Assign(items);
-            // Appends without dropping snapshots after the cursor, so after an undo the newer
-            // snapshots stay in the list. The cursor then moves to the last one.
+            // Drops the snapshots after the cursor, which an undo left behind, then appends. The
+            // cursor then moves to the last one.
+            if (index + 1 < this.Count)
+                this.RemoveRange(index + 1, this.Count - index - 1);
             this.Add(newitems);
             index = this.Count-1;
             Printevent();

@@ -528,7 +528,7 @@ namespace VELLAVO.Class
             item = ei.Add(90029, 26, 0, "fabricateDate", "5/Day", 0, ppbar1.IndexOf(ElementLabelType.eltOLDLabel5), true, 50, 30, LabelDataOption.ldoNULL, false);
 
             ei = this.Add(ElementLabelType.eltOLDLabel6, "Image", 13, 0, LabelVersion.lvOLDLabel);
-            item = ei.Add(90030, 30, 0, "traceImage", "", 0, ppbar1.IndexOf(ElementLabelType.eltOLDLabel5), true, 50, 30, LabelDataOption.ldoImage);
+            item = ei.Add(90030, 30, 0, "traceImage", "", 0, ppbar1.IndexOf(ElementLabelType.eltOLDLabel6), true, 50, 30, LabelDataOption.ldoImage);
             #endregion
         }
         /// <summary>

@@ -16,6 +16,7 @@ namespace VELLAVO.Class
 
         private  bool Compress(FileInfo fi)
         {
+            filename = "";
             using (FileStream inFile = fi.OpenRead())
             {
                 // Hidden files and files that already end in .gz are not compressed, and false is
@@ -48,6 +49,7 @@ namespace VELLAVO.Class
 
         private  bool Decompress(FileInfo fi)
         {
+            filename = "";
             using (FileStream inFile = fi.OpenRead())
             {
                 //获取原始文件名

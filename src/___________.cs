@@ -41,6 +41,7 @@ namespace  VELLAVO.Class
             // returns without writing.
             if (!m_debug)
                 return;
+            Closefs();
             try
             {
                 // A blank or whitespace name falls back to a generated timestamped path. A null
@@ -132,11 +133,13 @@ namespace  VELLAVO.Class
         }
         /// <summary>
         /// Closes only when open succeeded; fs is null otherwise. The finalizer also calls this.
+        /// The next write opens a log file again.
         /// </summary>
         public void Closefs()
         {
             if (m_ok)
                 fs.Close();
+            m_ok = false;
         }
     }
 
@@ -359,9 +362,9 @@ namespace  VELLAVO.Class
             AddDefine("sendbtn.Text", "发送", "sendbtn.Text");
             AddDefine("closebtn.Text", "关闭", "closebtn.Text");
             AddDefine("openBtn.Text", "打开", "openBtn.Text");
-            AddDefine("detectbutton.Text", "打开", "detectbutton.Text");
-            AddDefine("SaveAsBtn.Text", "打开", "SaveAsBtn.Text");
-            AddDefine("settingbtn.Text", "打开", "settingbtn.Text");
+            AddDefine("detectbutton.Text", "检测", "detectbutton.Text");
+            AddDefine("SaveAsBtn.Text", "另存为", "SaveAsBtn.Text");
+            AddDefine("settingbtn.Text", "设置", "settingbtn.Text");
             AddDefine("searchentrylbl1.Text", "搜索", "searchentrylbl1.Text");
             LoadLanguage("SystemStringDefines");
             // Runs after SystemStringDefines, so a nonblank value under ControlBar wins for the

@@ -42,6 +42,8 @@ namespace LabelEditor.Tests
             Assert.EndsWith(":connected", lines[0]);
             Assert.EndsWith(":recv 0A FF ", lines[1]);
             Assert.EndsWith(": a ff", lines[3]);
+            log.addLog("after close");
+            log.Closefs();
 
             string off = Path.Combine(TestFiles.Folder(), "off.log");
             TLog quiet = new TLog();

@@ -50,6 +50,12 @@ namespace LabelEditor.Tests
             Assert.Equal(new[] { UndoOption.uoUndo, UndoOption.uoUndoRedo, UndoOption.uoRedo, UndoOption.uoRedo }, reported.ToArray());
             Assert.Equal(new[] { 1, 2, 3, 3 }, Enumerable.Range(0, 4).Select(i => undo.Next().Count));
 
+            // A new edit after two undos drops the undone snapshots
+            undo.Prior();
+            undo.Resume(undo.Prior(), label);
+            undo.Back(label);
+            Assert.Equal(new[] { 2, 1 }, Enumerable.Range(0, 2).Select(i => undo.Prior().Count));
+
             UndoManager empty = new UndoManager();
             empty.Onundo += (sender, option) => reported.Add(option);
             reported.Clear();

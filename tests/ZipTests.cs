@@ -59,7 +59,7 @@ namespace LabelEditor.Tests
             string archive = Path.Combine(root, "bad.zip");
             using (ZipOutputStream s = new ZipOutputStream(File.Create(archive)))
             {
-                foreach (string name in new[] { "../x.txt", "../out2/y.txt", "in.txt" })
+                foreach (string name in new[] { "../x.txt", "../out2/y.txt", "in.txt", "sub/in.txt" })
                 {
                     s.PutNextEntry(new ZipEntry(name));
                     s.Write(new byte[] { 65 }, 0, 1);
@@ -68,6 +68,7 @@ namespace LabelEditor.Tests
             Directory.CreateDirectory(Path.Combine(root, "out2"));
             UnZipClass.UnZip(archive, Path.Combine(root, "out"), null);
             Assert.True(File.Exists(Path.Combine(root, "out", "in.txt")));
+            Assert.True(File.Exists(Path.Combine(root, "out", "sub", "in.txt")));
             Assert.False(File.Exists(Path.Combine(root, "x.txt")));
             Assert.False(File.Exists(Path.Combine(root, "out2", "y.txt")));
         }

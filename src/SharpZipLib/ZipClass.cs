@@ -111,10 +111,17 @@ namespace VELLAVO.Class.SharpZipLib
             ZipStream.SetLevel(6);
             // A null or empty password writes an unencrypted archive.
             ZipStream.Password = Password;         // 如果密码为空或null则密码为空，否则密码改为参数值。
-            bool res = ZipFileDictory(FolderToZip, ZipStream, "");
-            // Finish writes the zip central directory. Without it the archive cannot be read.
-            ZipStream.Finish();
-            ZipStream.Close();
+            bool res;
+            try
+            {
+                res = ZipFileDictory(FolderToZip, ZipStream, "");
+            }
+            finally
+            {
+                // Finish writes the zip central directory. Without it the archive cannot be read.
+                ZipStream.Finish();
+                ZipStream.Close();
+            }
 
             return res;
         }
@@ -292,6 +299,7 @@ namespace VELLAVO.Class.SharpZipLib
                         int size = 2048;
 
                         //写入文件
+                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                         using (streamWriter = File.Create(fileName))
                         {
                             byte[] data = new byte[size];
