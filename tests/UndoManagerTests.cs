@@ -50,10 +50,12 @@ namespace LabelEditor.Tests
             Assert.Equal(new[] { UndoOption.uoUndo, UndoOption.uoUndoRedo, UndoOption.uoRedo, UndoOption.uoRedo }, reported.ToArray());
             Assert.Equal(new[] { 1, 2, 3, 3 }, Enumerable.Range(0, 4).Select(i => undo.Next().Count));
 
-            // A new edit after two undos drops the undone snapshots
+            // Back records the state before a new edit made after two undos; undo then returns
+            // to that state, and the undone snapshots are gone
             undo.Prior();
             undo.Resume(undo.Prior(), label);
             undo.Back(label);
+            label.AddItem(4, 0, 0, 10, 10, "");
             Assert.Equal(new[] { 2, 1 }, Enumerable.Range(0, 2).Select(i => undo.Prior().Count));
 
             UndoManager empty = new UndoManager();
