@@ -15,7 +15,7 @@ namespace VELLAVO.Class
         /// Backing field for the static hide property, so its value is shared by every Element
         /// instance.
         /// </summary>
-        static bool av;
+        static bool m_hide;
         /// <summary>
         /// Creates a group, tags it with a label version (the newer label layout unless stated
         /// otherwise) and appends it, so groups keep the order in which the constructor adds them.
@@ -101,10 +101,10 @@ namespace VELLAVO.Class
         {
             using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, System.IO.FileShare.None))
             {
-                using (StreamReader sw = new StreamReader(fs, System.Text.Encoding.UTF8))
+                using (StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8))
                 {
                     string str = "";
-                    while ((str = sw.ReadLine()) != null)
+                    while ((str = sr.ReadLine()) != null)
                     {
                         var strs = str.Split(',');
                         // Lines are matched by name, not by position, so the order of lines in the
@@ -532,13 +532,12 @@ namespace VELLAVO.Class
             #endregion
         }
         /// <summary>
-        /// Static flag for the label element panel, shared by all instances and read or set through
-        /// av.
+        /// Static flag for the label element panel, shared by all instances.
         /// </summary>
         public static bool hide//标签元素面板
         {
-            get => av;
-            set => av = value;
+            get => m_hide;
+            set => m_hide = value;
         }
     }
 
