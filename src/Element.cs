@@ -165,63 +165,62 @@ namespace VELLAVO.Class
 
             ElementItems ei;
             ElementItem item;
-            inifiles ini1 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
+            inifiles ini = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             #region 条码
             ei = this.Add(ElementLabelType.eltBarcode, "Code", 4, 0, LabelVersion.lvM3Label);
             // Always added, with Id 1000, an empty caption and empty sample text.
             item = ei.Add(1000, 0, 0, "", "", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL, false);
             // Keys Barcode0 to Barcode9 switch the optional barcodes on in turn. Each Id ends in
             // the same number as its Index, for example 1010 with Index 10.
-            int AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode0", ""));
+            int AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode0", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1001, 1, 1, "Barcode(1)", "2010011000900000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode1", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode1", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1002, 1, 2, "Barcode(2)", "2010011000900000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode2", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode2", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1003, 1, 3, "PCode", "AS11332652", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode3", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode3", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1004, 1, 4, "LFCode", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode4", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode4", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1005, 1, 5, "Code", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode5", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode5", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1010, 1, 10, "SaleMessage", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode6", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode6", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1009, 1, 9, "Ingredients", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode7", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode7", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1013, 1, 13, "NOTE3", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode8", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode8", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1014, 1, 14, "NOTE4", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
-            AddBarcode = Convert.ToInt32(ini1.IniReadValue("Barcode", "Barcode9", ""));
+            AddBarcode = Convert.ToInt32(ini.IniReadValue("Barcode", "Barcode9", ""));
             if (AddBarcode == 1)
                 item = ei.Add(1017, 1, 17, "Advertisement", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             #endregion
 
             #region 重量
             ei = this.Add(ElementLabelType.eltWeight, "Weight", 4, 0, LabelVersion.lvM3Label);
-            inifiles ini11 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
 
             // Keys Weight0 to Weight4 map to Ids 2001 to 2005 in order.
-            int AddWeight = Convert.ToInt32(ini11.IniReadValue("Weight", "Weight0", ""));
+            int AddWeight = Convert.ToInt32(ini.IniReadValue("Weight", "Weight0", ""));
             if (AddWeight == 1)
                 ei.Add(2001, 2, 1, "Weight", "999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
-            AddWeight = Convert.ToInt32(ini11.IniReadValue("Weight", "Weight1", ""));
+            AddWeight = Convert.ToInt32(ini.IniReadValue("Weight", "Weight1", ""));
             if (AddWeight == 1)
                 ei.Add(2002, 2, 2, "Tare", "999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
-            AddWeight = Convert.ToInt32(ini11.IniReadValue("Weight", "Weight2", ""));
+            AddWeight = Convert.ToInt32(ini.IniReadValue("Weight", "Weight2", ""));
             if (AddWeight == 1)
                 ei.Add(2003, 2, 3, "Ice content", "999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
-            AddWeight = Convert.ToInt32(ini11.IniReadValue("Weight", "Weight3", ""));
+            AddWeight = Convert.ToInt32(ini.IniReadValue("Weight", "Weight3", ""));
             if (AddWeight == 1)
                 ei.Add(2004, 2, 4, "Ice content Net weight", "999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
-            AddWeight = Convert.ToInt32(ini11.IniReadValue("Weight", "Weight4", ""));
+            AddWeight = Convert.ToInt32(ini.IniReadValue("Weight", "Weight4", ""));
             if (AddWeight == 1)
                 ei.Add(2005, 2, 5, "Gross Weight", "999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
             // Called only after all weight fields are added, so the property setup covers every
@@ -232,18 +231,17 @@ namespace VELLAVO.Class
 
             #region 价格
             ei = this.Add(ElementLabelType.eltPrice, "Price", 4, 0, LabelVersion.lvM3Label);
-            inifiles ini3 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             // Only Price0 to Price3 are switchable. Ids 3005 to 3007 below are always added.
-            int AddPrice = Convert.ToInt32(ini3.IniReadValue("Price", "Price0", ""));
+            int AddPrice = Convert.ToInt32(ini.IniReadValue("Price", "Price0", ""));
             if (AddPrice == 1)
                 ei.Add(3001, 3, 1, "Price", "999999.999/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
-            AddPrice = Convert.ToInt32(ini3.IniReadValue("Price", "Price1", ""));
+            AddPrice = Convert.ToInt32(ini.IniReadValue("Price", "Price1", ""));
             if (AddPrice == 1)
                 ei.Add(3002, 3, 2, "Total price", "999999.999", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
-            AddPrice = Convert.ToInt32(ini3.IniReadValue("Price", "Price2", ""));
+            AddPrice = Convert.ToInt32(ini.IniReadValue("Price", "Price2", ""));
             if (AddPrice == 1)
                 ei.Add(3003, 3, 3, "Non-discout price", "999999.999/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
-            AddPrice = Convert.ToInt32(ini3.IniReadValue("Price", "Price3", ""));
+            AddPrice = Convert.ToInt32(ini.IniReadValue("Price", "Price3", ""));
             if (AddPrice == 1)
                 ei.Add(3004, 3, 4, "Total non-discout price", "999999.999/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
             // The tax fields carry no ini key and are present in every configuration.
@@ -254,30 +252,29 @@ namespace VELLAVO.Class
             #endregion
             #region 日期
             ei = this.Add(ElementLabelType.eltDate, "Date", 5, 0, LabelVersion.lvM3Label);
-            inifiles ini4 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             // Keys are read in the order Date0, Date2, Date3, Date4, Date1, Date5, so Sale date
             // (4002) comes after Term of validity (4005) in the list, not in Id order.
-            int AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date0", ""));
+            int AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date0", ""));
             if (AddDate == 1)
                 ei.Add(4001, 4, 1, "Produce date", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
-            AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date2", ""));
+            AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date2", ""));
             if (AddDate == 1)
                 ei.Add(4003, 4, 3, "Package date", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
-            AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date3", ""));
+            AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date3", ""));
             if (AddDate == 1)
                 ei.Add(4004, 4, 4, "Antistaling agent date", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
-            AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date4", ""));
+            AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date4", ""));
             if (AddDate == 1)
                 ei.Add(4005, 4, 5, "Term of validity)", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
-            AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date1", ""));
+            AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date1", ""));
             if (AddDate == 1)
                 ei.Add(4002, 4, 2, "Sale date", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
-            AddDate = Convert.ToInt32(ini4.IniReadValue("Date", "Date5", ""));
+            AddDate = Convert.ToInt32(ini.IniReadValue("Date", "Date5", ""));
             if (AddDate == 1)
                 ei.Add(4006, 4, 6, "Current date", "2018-01-01", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true);
 
@@ -287,25 +284,24 @@ namespace VELLAVO.Class
             #endregion
             #region 时间
             ei = this.Add(ElementLabelType.eltTime, "Time", 5, 0, LabelVersion.lvM3Label);
-            inifiles ini5 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             // As with dates, Time1 (Sale time, 5002) is read after Time4, so list order differs
             // from Id order.
-            int AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time0", ""));
+            int AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time0", ""));
             if (AddTime == 1)
                 ei.Add(5001, 5, 1, "Produce time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
-            AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time2", ""));
+            AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time2", ""));
             if (AddTime == 1)
                 ei.Add(5003, 5, 3, "Package time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
-            AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time3", ""));
+            AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time3", ""));
             if (AddTime == 1)
                 ei.Add(5004, 5, 4, "Antistaling agent time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
-            AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time4", ""));
+            AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time4", ""));
             if (AddTime == 1)
                 ei.Add(5005, 5, 5, "Quality time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
-            AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time1", ""));
+            AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time1", ""));
             if (AddTime == 1)
                 ei.Add(5002, 5, 2, "Sale time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
-            AddTime = Convert.ToInt32(ini5.IniReadValue("Time", "Time5", ""));
+            AddTime = Convert.ToInt32(ini.IniReadValue("Time", "Time5", ""));
             if (AddTime == 1)
                 ei.Add(5006, 5, 6, "Current time", "00:00:00", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true);
             // Times get the hhmm format and the date format is left at its default.
@@ -313,97 +309,95 @@ namespace VELLAVO.Class
             #endregion
             #region 数字
             ei = this.Add(ElementLabelType.eltNumber, "Number", 5, 0, LabelVersion.lvM3Label);
-            inifiles ini6 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             // Unlike the other groups, this group is not passed to InitProperty.
-            int AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number0", ""));
+            int AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number0", ""));
             if (AddNumber == 1)
                 ei.Add(6001, 6, 1, "Antistaling agent day", "5/Day", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
-            AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number1", ""));
+            AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number1", ""));
             if (AddNumber == 1)
                 ei.Add(6002, 6, 2, "Quality day", "5/Day", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
-            AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number2", ""));
+            AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number2", ""));
             if (AddNumber == 1)
                 ei.Add(6003, 6, 3, "Label No.", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
             // Number3 is only read when the language id is 0. For any other language, Online sell
             // status is never added, whatever the ini says.
             if (Pub.CurrentlyLanguageId == 0)
             {
-                AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number3", ""));
+                AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number3", ""));
                 if (AddNumber == 1)
                     ei.Add(6004, 6, 4, "Online sell status", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
             }
 
-            AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number4", ""));
+            AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number4", ""));
             if (AddNumber == 1)
                 ei.Add(6005, 6, 5, "Department", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
 
-            AddNumber = Convert.ToInt32(ini6.IniReadValue("Number", "Number5", ""));
+            AddNumber = Convert.ToInt32(ini.IniReadValue("Number", "Number5", ""));
             if (AddNumber == 1)
                 ei.Add(6006, 6, 6, "Divide Group Number", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true);
 
             #endregion
             #region 文本
             ei = this.Add(ElementLabelType.eltText, "Text", 6, 0, LabelVersion.lvM3Label);
-            inifiles ini7 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
             // Keys Text0 to Text14 are not in Id order, and Ids do not always match Index. For
             // example, 7039 uses Index 42 and 7032 uses Index 39.
-            int AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text0", ""));
+            int AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text0", ""));
             if (AddText == 1)
                 ei.Add(7001, 7, 1, "Name(1)", "Apple01", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text1", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text1", ""));
             if (AddText == 1)
                 ei.Add(7002, 7, 2, "Name(2)", "Apple02", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text2", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text2", ""));
             if (AddText == 1)
                 ei.Add(7003, 7, 3, "Name(3)", "Apple03", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text3", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text3", ""));
             if (AddText == 1)
                 ei.Add(7004, 7, 4, "Sale message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text4", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text4", ""));
             if (AddText == 1)
                 ei.Add(7005, 7, 5, "Material message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text5", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text5", ""));
             if (AddText == 1)
                 ei.Add(7039, 7, 42, "Nutrition information", " Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text6", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text6", ""));
             if (AddText == 1)
                 ei.Add(7043, 7, 46, "NOTE4", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text7", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text7", ""));
             if (AddText == 1)
                 ei.Add(7006, 7, 4, "Sale message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text8", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text8", ""));
             if (AddText == 1)
                 ei.Add(7007, 7, 5, "Material message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text9", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text9", ""));
             if (AddText == 1)
                 ei.Add(7032, 7, 39, "Advertisement", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text10", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text10", ""));
             if (AddText == 1)
                 ei.Add(7022, 7, 22, "Head message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text11", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text11", ""));
             if (AddText == 1)
                 ei.Add(7023, 7, 23, "Tail message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text12", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text12", ""));
             if (AddText == 1)
                 ei.Add(7024, 7, 24, "Country of origin", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text13", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text13", ""));
             if (AddText == 1)
                 ei.Add(7041, 7, 44, "Message 1", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
-            AddText = Convert.ToInt32(ini7.IniReadValue("Text", "Text14", ""));
+            AddText = Convert.ToInt32(ini.IniReadValue("Text", "Text14", ""));
             if (AddText == 1)
                 ei.Add(7042, 7, 45, "Message 2", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true);
 
@@ -422,56 +416,53 @@ namespace VELLAVO.Class
             #endregion
             #region 营养标签
             ei = this.Add(ElementLabelType.eltNutrition, "Nutrition", 7, 0, LabelVersion.lvM3Label);
-            inifiles iniNutrition = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
 
             // A single switch, Nutrition0, controls the only field in this group.
-            int AddNutrition = Convert.ToInt32(iniNutrition.IniReadValue("Nutrition", "Nutrition0", ""));
+            int AddNutrition = Convert.ToInt32(ini.IniReadValue("Nutrition", "Nutrition0", ""));
             if (AddNutrition == 1)
                 ei.Add(9001, 10, 1, "Nutritional", "ABC", 0, ppbar1.IndexOf(ElementLabelType.eltNutrition), true, 50, 30);
             #endregion
             #region 特殊
             ei = this.Add(ElementLabelType.eltTextCode, "TextCode", 6, 0, LabelVersion.lvM3Label);
-            inifiles iniTC = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
 
             // TextCode keys run 0 to 4, but the Ids run 9101, 9102, 9106, 9107, 9103, so list
             // order differs from Id order.
-            int AddTC = Convert.ToInt32(iniTC.IniReadValue("TextCode", "TextCode0", ""));
+            int AddTC = Convert.ToInt32(ini.IniReadValue("TextCode", "TextCode0", ""));
             if (AddTC == 1)
                 ei.Add(9101, 9, 1, "LFCode", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
 
-            AddTC = Convert.ToInt32(iniTC.IniReadValue("TextCode", "TextCode1", ""));
+            AddTC = Convert.ToInt32(ini.IniReadValue("TextCode", "TextCode1", ""));
             if (AddTC == 1)
                 ei.Add(9102, 9, 2, "Code", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
 
-            AddTC = Convert.ToInt32(iniTC.IniReadValue("TextCode", "TextCode2", ""));
+            AddTC = Convert.ToInt32(ini.IniReadValue("TextCode", "TextCode2", ""));
             if (AddTC == 1)
                 ei.Add(9106, 9, 6, "BarCode1", "1001000000000", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
-            AddTC = Convert.ToInt32(iniTC.IniReadValue("TextCode", "TextCode3", ""));
+            AddTC = Convert.ToInt32(ini.IniReadValue("TextCode", "TextCode3", ""));
             if (AddTC == 1)
                 ei.Add(9107, 9, 7, "BarCode2", "1001000000000", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
 
-            AddTC = Convert.ToInt32(iniTC.IniReadValue("TextCode", "TextCode4", ""));
+            AddTC = Convert.ToInt32(ini.IniReadValue("TextCode", "TextCode4", ""));
             if (AddTC == 1)
                 ei.Add(9103, 9, 3, "PCode", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
             #endregion
             #region 硬件信息
             ei = this.Add(ElementLabelType.eltHardwareInfo, "hardware info", 6, 0, LabelVersion.lvM3Label);
-            inifiles iniHardware = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");
 
             // Section and key names here contain spaces, such as "hardware info0", and must match
             // the ini file exactly.
-            int AddHardware = Convert.ToInt32(iniHardware.IniReadValue("hardware info", "hardware info0", ""));
+            int AddHardware = Convert.ToInt32(ini.IniReadValue("hardware info", "hardware info0", ""));
             if (AddHardware == 1)
                 ei.Add(9201, 11, 1, "以太网ip", "192.168.1.15", 0, ppbar1.IndexOf(ElementLabelType.eltHardwareInfo), true, 50, 30);
 
-            AddHardware = Convert.ToInt32(iniHardware.IniReadValue("hardware info", "hardware info1", ""));
+            AddHardware = Convert.ToInt32(ini.IniReadValue("hardware info", "hardware info1", ""));
             if (AddHardware == 1)
                 ei.Add(9203, 11, 3, "机器号", "12345678", 0, ppbar1.IndexOf(ElementLabelType.eltHardwareInfo), true, 50, 30);
 
-            AddHardware = Convert.ToInt32(iniHardware.IniReadValue("hardware info", "hardware info2", ""));
+            AddHardware = Convert.ToInt32(ini.IniReadValue("hardware info", "hardware info2", ""));
             if (AddHardware == 1)
                 ei.Add(9204, 11, 4, "店内机器号", "ABC123456789", 0, ppbar1.IndexOf(ElementLabelType.eltHardwareInfo), true, 50, 30);
-            AddHardware = Convert.ToInt32(iniHardware.IniReadValue("hardware info", "hardware info3", ""));
+            AddHardware = Convert.ToInt32(ini.IniReadValue("hardware info", "hardware info3", ""));
             if (AddHardware == 1)
                 ei.Add(9206, 11, 6, "当前标签号", "1", 0, ppbar1.IndexOf(ElementLabelType.eltHardwareInfo), true, 50, 30);
             #endregion
