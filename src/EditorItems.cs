@@ -464,7 +464,6 @@ namespace VELLAVO.Class
                 // Elementtype and LabelIndex stay hidden.
                 PropertyDescriptorCollection p = TypeDescriptor.GetProperties(value, true);
                 List<PropertyDescriptor> list = new List<PropertyDescriptor>();
-                EditorItems items = value as EditorItems;
                 list.Add(p["LVersion"]);
                 list.Add(p["Eddy"]);
                 list.Add(p["Option"]);

@@ -53,7 +53,6 @@ namespace VELLAVO.Class
             using (FileStream inFile = fi.OpenRead())
             {
                 //获取原始文件名
-                string curFile = fi.FullName;
                 // The output path comes from Pub.engendertmpfile with the .gz file's own name. The
                 // result always returns true, and data errors throw instead.
                 string origName = Pub.engendertmpfile("temp", fi.Name);
