@@ -34,10 +34,10 @@ namespace VELLAVO.Class
         /// </summary>
         private void AddLa(int id, FontOption cmd)
         {
-            LabelFonttypeAntitheses filmType = new LabelFonttypeAntitheses();
-            filmType.Id = id;
-            filmType.FontAntitheses = cmd;
-            this.Add(filmType);
+            LabelFonttypeAntitheses fonttype = new LabelFonttypeAntitheses();
+            fonttype.Id = id;
+            fonttype.FontAntitheses = cmd;
+            this.Add(fonttype);
         }
 
         /// <summary>

@@ -201,7 +201,7 @@ namespace  VELLAVO.Class
         /// <summary>
         /// The section argument is ignored; lookup is the same as the one-argument form.
         /// </summary>
-        public string IndexOf(string fieldname,string serion)
+        public string IndexOf(string fieldname,string section)
         {
             return IndexOf(fieldname);
         }
@@ -210,13 +210,13 @@ namespace  VELLAVO.Class
         /// keeps the current caption. Entries must already be added before this runs, since only
         /// existing Ids are looked up.
         /// </summary>
-        private void LoadLanguage(string serion)
+        private void LoadLanguage(string section)
         {
             inifiles inifile = new inifiles(Pub.CurrentlyLanguage);
             for (int i = 0; i < this.Count; i++)
             {
                 SystemStringDefine fd = this[i];
-                string tmp = inifile.IniReadValue(serion, fd.Id.ToString(), "");
+                string tmp = inifile.IniReadValue(section, fd.Id.ToString(), "");
                 if (tmp.Trim() != "")
                 {
                     fd.Caption = tmp;
